@@ -132,11 +132,11 @@ public class ControllerScript : MonoBehaviour {
 	}
 	
 	public static void submitScoreToLeaderBoard(int score, string leaderboard_key) {
-
+		GameCenterManagerScript.SubmitScoreToLeaderBoard(leaderboard_key, score);
 	}
 	
 	public static void displayLeaderBoard(string leaderboard_key) {
-
+		GameCenterManagerScript.DisplayLeaderBoard(leaderboard_key);
 	}
 
 	public static int totalNumberOfMatchesPlayed() {

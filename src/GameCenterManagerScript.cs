@@ -25,6 +25,7 @@ public class GameCenterManagerScript : MonoBehaviour {
 	}
 
 	void Start () {
+		_authenticateLocalPlayer();
 	}
 	
 	// Update is called once per frame
@@ -39,6 +40,7 @@ public class GameCenterManagerScript : MonoBehaviour {
 	}
 	
 	public static void UnlockAchievement (string achievement_id){
+		_unlockAchievement(achievement_id);
 	}
 
 	public static void DisplayLeaderBoard(string id)
@@ -48,5 +50,6 @@ public class GameCenterManagerScript : MonoBehaviour {
 	}
 	public static void DisplayAchievements()
 	{
+		_displayAchievements();
 	}		
 }

@@ -56,5 +56,7 @@ public class MainMenuManager : MonoBehaviour
 		Application.OpenURL(GameConstants.ratepopubUrl);
 	}
 
-	public void LeaderboardButtonClicked (){}
+	public void LeaderboardButtonClicked (){
+		ControllerScript.displayLeaderBoard(GameConstants.leaderBoardKey);
+	}
 }

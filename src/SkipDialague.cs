@@ -6,8 +6,8 @@ public class SkipDialague : MonoBehaviour
     
     // This function will decrease the coin count by 80 as the player chooses to unlock the level and moves forward... 
     public void OnYesClick(){
-		GameManager.coin -= 80;
-        print("i'm here" + GameManager.coin);
+		ControllerScript.updateCoins(ControllerScript.getcoins() - 80);
+        print("i'm here" + ControllerScript.getcoins());
 		if (GameManager.levelno == 30){
 			Instantiate(Resources.Load("Menus/LoadingMenu"));
 			ControllerScript.LoadMenuScene();

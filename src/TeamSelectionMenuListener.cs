@@ -59,8 +59,8 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 			}
 		}
 
-		// Falls back to the first team so the logo sprite is never set from null.
-		if (GameConstants.mySelectedTeam == null)
+		// Falls back to the first team so the logo sprite is never set from an empty team.
+		if (GameConstants.mySelectedTeam == string.Empty)
 		{
 			GameConstants.mySelectedTeam = arrayOfTeamLogo [0];
 		}
@@ -114,7 +114,6 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 				0.05f
 			}
 		));
-        GameConstants.loadMySelectedTeam();
         print("i'm in start");
     }
 
