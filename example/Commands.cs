@@ -64,10 +64,11 @@ namespace Example
 
 		static float Number (string text) { return float.Parse (text, CultureInfo.InvariantCulture); }
 
-		// The first active object whose name is or starts with the given name.
+		// The first active object of that name, else the first whose name starts with it.
 		static GameObject Find (string name)
 		{
-			GameObject found = EngineHost.objects.Find (go => go.activeInHierarchy && go.name.StartsWith (name));
+			GameObject found = EngineHost.objects.Find (go => go.activeInHierarchy && go.name == name)
+				?? EngineHost.objects.Find (go => go.activeInHierarchy && go.name.StartsWith (name));
 			if (found == null) {
 				throw new ArgumentException ("no active object named " + name);
 			}

@@ -217,7 +217,7 @@ namespace Example
 			mainCamera.transform.position = new Vector3 (0, 3, -15);
 			mainCamera.AddComponent<Camera> ();
 			mainCamera.AddComponent<CameraMove> ();
-			GameObject cleanup = Child (mainCamera, "CleanupRay");
+			GameObject cleanup = Child (mainCamera, "CleanupRay", 0, -2.5f, 0);
 			cleanup.transform.localRotation = Quaternion.Euler (0, 180, 0);
 			cleanup.AddComponent<RayDestroy> ();
 
