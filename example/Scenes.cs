@@ -70,10 +70,10 @@ namespace Example
 			return sprite;
 		}
 
-		static GameObject Box (GameObject parent, string name, float x, float y, float z)
+		static GameObject Box (GameObject parent, string name, float x, float y, float z, bool trigger = false)
 		{
 			GameObject go = Child (parent, name, x, y, z);
-			go.AddComponent<BoxCollider> ();
+			go.AddComponent<BoxCollider> ().isTrigger = trigger;
 			return go;
 		}
 
@@ -154,17 +154,16 @@ namespace Example
 			Box (root, "HurdleS", 0, 0.5f, 16);
 			Box (root, "HurdleBar", 0, 0.5f, 21);
 			for (int i = 0; i < 3; i++) {
-				GameObject coin = Box (root, "Coin", 1.2f, 0.5f, 4 + 4 * i);
+				GameObject coin = Box (root, "Coin", 1.2f, 0.5f, 4 + 4 * i, true);
 				coin.tag = "coin";
 				coin.AddComponent<CoinScript> ();
 			}
-			Box (root, "Trigger", 1.2f, 0.5f, 18).AddComponent<TriggerScript> ();
+			Box (root, "Trigger", 1.2f, 0.5f, 18, true).AddComponent<TriggerScript> ();
 			GameObject ball = Box (root, "Ball", 0, 0.25f, 27.5f);
 			ball.tag = "Ball";
 			ball.AddComponent<Rigidbody> ();
-			GameObject goal = Box (root, "Goal", 0, 1, 32);
+			GameObject goal = Box (root, "Goal", 0, 1, 32, true);
 			goal.tag = "Goal";
-			goal.GetComponent<BoxCollider> ().isTrigger = true;
 			goal.AddComponent<GameWinManager> ();
 		}
 
@@ -194,13 +193,13 @@ namespace Example
 			run.deathSound = new AudioClip ("death");
 			run.goalSound = new AudioClip ("goal");
 			run.Sprintbutton = sprintButton;
-			Box (player, "Hips", 0, 1, 0);
+			Box (player, "Hips", 0, 1, 0, true);
 			foreach (string foot in new string[] { "LeftFoot", "RightFoot" }) {
-				GameObject footObject = Box (player, foot, foot == "LeftFoot" ? -0.2f : 0.2f, 0.1f, 0);
+				GameObject footObject = Box (player, foot, foot == "LeftFoot" ? -0.2f : 0.2f, 0.1f, 0, true);
 				footObject.tag = "Foot";
 				footObject.AddComponent<FootColliderManager> ().SprintButton = sprintButton;
 			}
-			Box (player, "Upperpart", 0, 1.6f, 0).AddComponent<LossManager> ();
+			Box (player, "Upperpart", 0, 1.6f, 0, true).AddComponent<LossManager> ();
 			Child (player, "Raycaster", 0, 0.5f, 0.6f).AddComponent<RaycasterScript> ();
 
 			GameObject hudManagerObject = Child (hud, "HudManager");

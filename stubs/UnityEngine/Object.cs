@@ -240,9 +240,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild (int index) { return children [index]; }
 
 		// A child moves with its parent: world position = parent's + local.
 		public Vector3 position {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics (Collider, BoxCollider, Rigidbody, Physics.Raycast): boxes without
-// rotation, bodies moved by their velocity; triggers are delivered by the host (EngineHost.Touch).
+// rotation, bodies moved by their velocity; contacts are delivered by the host (EngineHost.Touch).
 using System;
 
 namespace UnityEngine
@@ -37,7 +37,7 @@ namespace UnityEngine
 
 	public class Collision
 	{
-		public GameObject gameObject;
+		public GameObject gameObject { get; internal set; }
 	}
 
 	public struct RaycastHit
