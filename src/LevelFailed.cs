@@ -76,6 +76,7 @@ public class LevelFailed : MonoBehaviour
     {
         Instantiate(Resources.Load("Menus/LoadingMenu"));
         ControllerScript.LoadMenuScene();
+        Time.timeScale = 1;
     }
 
 
