@@ -162,6 +162,23 @@ public class AdTests : IDisposable
     }
 
     [Fact]
+    public void DebugButtonsSwitchTheState()
+    {
+        ui.AddComponent<AdUIHandling>();
+        AdConstants.onPlayingBanner = "1";
+
+        EngineHost.Click(10, 100);
+        Assert.Equal(AdConstants.States.OnPlaying, AdConstants.currentState);
+        Assert.Contains("AdMob: banner shown", output.ToString());
+        EngineHost.Click(10, 180);
+        Assert.Equal(AdConstants.States.OnPause, AdConstants.currentState);
+        EngineHost.Click(10, 270);
+        Assert.Equal(AdConstants.States.OnGameOver, AdConstants.currentState);
+        EngineHost.Click(10, 10);
+        Assert.Equal(AdConstants.States.OnMainMenu, AdConstants.currentState);
+    }
+
+    [Fact]
     public void EmptyIdFallsThroughToTheNextNetwork()
     {
         AdConstants.admobUnitID = string.Empty;

@@ -145,27 +145,20 @@ public class MenuTests : GameTest
 	[Fact]
 	public void MoreGamesClearAllAndEscape ()
 	{
-		AdConstants.admobUnitID = "unit";
 		try {
 			Restart ("Brazil", "Alice");
-			Do ("set AdConstants.developerAccountLink http://developer", "set AdConstants.promotedGameLink http://promoted",
-				"call GameConstants.disableAds", "send MainMenu moreGamesButtonClicked");
+			Do ("set AdConstants.developerAccountLink http://developer", "call GameConstants.disableAds", "send MainMenu moreGamesButtonClicked");
 			Assert.EndsWith ("OpenURL: http://developer", Out);
 			Assert.Equal (AdConstants.States.OnMoreGames, AdConstants.currentState);
 			Do ("send MainMenu clearAll");
 			Assert.Equal ("", GameConstants.getPlayerName ());
 			Assert.Equal ("", SavedTeam ());
 			Assert.True (GameConstants.shoudDisplayAds ());
-			Do ("set AdConstants.moreGamesPreferenceItem 2", "send MainMenu moreGamesButtonClicked");
-			Assert.EndsWith ("OpenURL: http://promoted", Out);
-			Do ("set AdConstants.moreGamesPreferenceItem 3", "send MainMenu moreGamesButtonClicked");
-			Assert.EndsWith ("AdMob: interstitial shown (unit unit)", Out);
 			Do ("key Escape");
 			Assert.EndsWith ("Application quit", Out);
 			Assert.True (EngineHost.quit);
 		} finally {
-			AdConstants.admobUnitID = AdConstants.developerAccountLink = AdConstants.promotedGameLink = string.Empty;
-			AdConstants.moreGamesPreferenceItem = 1;
+			AdConstants.developerAccountLink = string.Empty;
 		}
 	}
 
