@@ -143,7 +143,6 @@ namespace UnityEngine
 
 		// The upper bound is excluded for whole numbers, as in Unity.
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next (min, max); }
-		public static float Range (float min, float max) { return min + (float)generator.NextDouble () * (max - min); }
 	}
 
 	public struct Color

@@ -39,17 +39,14 @@ namespace UnityEngine
 	{
 		public bool loop;
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
 
 		public void Play ()
 		{
-			isPlaying = true;
 			Console.WriteLine ("Sound: " + name + " plays " + (clip == null ? "nothing" : clip.name) + (loop ? " (loop)" : string.Empty));
 		}
 
 		public void Stop ()
 		{
-			isPlaying = false;
 			Console.WriteLine ("Sound: " + name + " stops");
 		}
 

@@ -24,13 +24,12 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public float mass = 1f;
 		public Vector3 velocity;
 
 		public void AddForce (float x, float y, float z, ForceMode mode)
 		{
-			// A force acts for one physics step of 0.02 s; an impulse at once.
-			float factor = mode == ForceMode.Force ? 0.02f / mass : 1f / mass;
+			// A force acts for one physics step of 0.02 s; an impulse at once (mass 1).
+			float factor = mode == ForceMode.Force ? 0.02f : 1f;
 			velocity += new Vector3 (x, y, z) * factor;
 		}
 	}
