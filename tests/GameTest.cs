@@ -40,6 +40,10 @@ public abstract class GameTest : IDisposable
 		return EngineHost.objects.Find (go => go.name == name && go.activeInHierarchy);
 	}
 
+	protected static string Text (string label) { return Find (label).GetComponent<UILabel> ().text; }
+
+	protected static string Sprite (string name) { return Find (name).GetComponent<UISprite> ().spriteName; }
+
 	public void Dispose ()
 	{
 		Console.SetOut (stdout);

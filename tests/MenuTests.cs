@@ -19,8 +19,6 @@ public class MenuTests : GameTest
 		Scenes.Start ();
 	}
 
-	static string Text (string name) { return Find (name).GetComponent<UILabel> ().text; }
-	static string Sprite (string name) { return Find (name).GetComponent<UISprite> ().spriteName; }
 	string Out { get { return output.ToString ().Trim (); } }
 	static string SavedTeam () { return PlayerPrefs.GetString ("mySelectedTeam", ""); }
 

@@ -8,7 +8,6 @@ public class OutcomeTests : GameTest
 	static PlayerRunScript Runner { get { return Find ("Player").GetComponent<PlayerRunScript> (); } }
 	static Animator Body { get { return Find ("Player").GetComponent<Animator> (); } }
 	static float Z { get { return Find ("Player").transform.position.z; } }
-	static string Text (string label) { return Find (label).GetComponent<UILabel> ().text; }
 	static int Count (string name) { return EngineHost.objects.Count (go => go.name == name); }
 
 	// A foot hits the fence; the level-failed menu is up 2.5 s later.

@@ -38,7 +38,7 @@ public class RunTests : GameTest
 		Do ("send HudManager OnPlayClick", "wait 2");
 		Assert.True (Pos.z > -2);
 		Assert.True (hud.progressbar.value > 0.1f);
-		Assert.Equal ("FPS = 60.00", Find ("FPSLabel").GetComponent<UILabel> ().text);
+		Assert.Equal ("FPS = 60.00", Text ("FPSLabel"));
 		Assert.Equal (Pos.z - 8, Find ("Main Camera").transform.position.z, 3);
 		Assert.Empty (EngineHost.errors);
 	}

@@ -8,7 +8,7 @@ public class TeamAndSkipLevelTests : GameTest
 	[Fact]
 	public void FirstStartShowsAndSavesTheFirstTeam ()
 	{
-		Assert.Equal ("England", Find ("TeamLogo").GetComponent<UISprite> ().spriteName);
+		Assert.Equal ("England", Sprite ("TeamLogo"));
 		Do ("send TeamSelectMenu nextButtonClicked");
 		Assert.Equal ("England", PlayerPrefs.GetString ("mySelectedTeam", string.Empty));
 	}
