@@ -1,5 +1,5 @@
 // Starts the game as Unity would: builds its scenes, loads MainMenu, then runs the typed commands
-// (see README.md) until "quit" or the end of input.
+// (see README.md) until "quit" or the end of input, which closes the game as "quit" does.
 using System;
 using UnityEngine;
 
@@ -17,6 +17,9 @@ namespace Example
 				} catch (Exception e) {
 					Console.WriteLine ("error: " + (e.InnerException ?? e).Message);
 				}
+			}
+			if (!EngineHost.quit) {
+				Application.Quit ();
 			}
 		}
 	}

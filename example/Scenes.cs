@@ -99,8 +99,11 @@ namespace Example
 			menu.ageLabel = Label (root, "AgeLabel");
 			menu.status = Label (root, "Status");
 			menu.option1 = Child (root, "Age1").AddComponent<UIToggle> ();
+			menu.option1.group = 1;
 			menu.option2 = Child (root, "Age2").AddComponent<UIToggle> ();
+			menu.option2.group = 1;
 			menu.option3 = Child (root, "Age3").AddComponent<UIToggle> ();
+			menu.option3.group = 1;
 			menu.closeBtn = Child (root, "CloseButton");
 			menu.CountryWidget = Child (root, "CountryWidget").transform;
 			for (int i = 0; i < ControllerScript.getArrayOfTeams ().Length; i++) {

@@ -157,6 +157,8 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 			this.name = "Name";
 			PlayerPrefs.SetString ("playerName", name);
 		}
+		this.age = option2.value ? 2 : option3.value ? 3 : 1;
+		PlayerPrefs.SetInt ("playerAge", age);
 
 		GameConstants.saveMySelectedTeam ();
 		Debug.Log (GameConstants.mySelectedTeam);

@@ -49,12 +49,12 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void NextSavesTypedNameAndPickedFlagAndClosesHalfASecondLater ()
+	public void NextSavesTypedNamePickedFlagAndAgeAndClosesHalfASecondLater ()
 	{
 		Transform flags = Find ("CountryWidget").transform;
 		Assert.Equal (ControllerScript.getArrayOfTeams ().Select (t => t + "/" + t), flags.Cast<Transform> ().Select (t => t.name + "/" + t.GetComponent<UISprite> ().spriteName));
 		Assert.Null (Find ("CloseButton"));
-		Do ("send TeamSelectMenu sliderFlagButtonClicked Brazil", "type NameLabel Alice", "send TeamSelectMenu nextButtonClicked");
+		Do ("send TeamSelectMenu sliderFlagButtonClicked Brazil", "type NameLabel Alice", "send Age3 OnClick", "send TeamSelectMenu nextButtonClicked");
 		Assert.Equal ("Brazil", Sprite ("TeamLogo"));
 		Assert.Equal ("Brazil", Text ("TeamName"));
 		Assert.Equal ("updated", Text ("Status"));
@@ -65,6 +65,10 @@ public class MenuTests : GameTest
 		Do ("wait 0.1");
 		Assert.Null (Find ("TeamSelectMenu(Clone)"));
 		Assert.Empty (EngineHost.errors);
+
+		Restart (SavedTeam (), GameConstants.getPlayerName (), age: GameConstants.getPlayerAge ());
+		Do ("send MainMenu OnSettingButtonClick", "send SettingMenu OnTeamSelectClick");
+		Assert.Equal (new[] { false, false, true }, new[] { "Age1", "Age2", "Age3" }.Select (a => Find (a).GetComponent<UIToggle> ().value));
 	}
 
 	[Fact]
