@@ -21,6 +21,7 @@ public class MenuTests : GameTest
 
 	string Out { get { return output.ToString ().Trim (); } }
 	static string SavedTeam () { return PlayerPrefs.GetString ("mySelectedTeam", ""); }
+	static bool[] AgeToggles () { return new[] { "Age1", "Age2", "Age3" }.Select (a => Find (a).GetComponent<UIToggle> ().value).ToArray (); }
 
 	[Fact]
 	public void FirstStartPlaysMenuMusicShowsCoinsAndOpensTeamSelection ()
@@ -68,7 +69,7 @@ public class MenuTests : GameTest
 
 		Restart (SavedTeam (), GameConstants.getPlayerName (), age: GameConstants.getPlayerAge ());
 		Do ("send MainMenu OnSettingButtonClick", "send SettingMenu OnTeamSelectClick");
-		Assert.Equal (new[] { false, false, true }, new[] { "Age1", "Age2", "Age3" }.Select (a => Find (a).GetComponent<UIToggle> ().value));
+		Assert.Equal (new[] { false, false, true }, AgeToggles ());
 	}
 
 	[Fact]
@@ -89,7 +90,7 @@ public class MenuTests : GameTest
 		Restart ("Germany", "Bob", age: 2);
 		Do ("send MainMenu OnSettingButtonClick", "send SettingMenu OnTeamSelectClick");
 		Assert.Equal ("Bob", Text ("NameLabel"));
-		Assert.Equal (new[] { false, true, false }, new[] { "Age1", "Age2", "Age3" }.Select (a => Find (a).GetComponent<UIToggle> ().value));
+		Assert.Equal (new[] { false, true, false }, AgeToggles ());
 		Assert.Equal ("Germany", Sprite ("TeamLogo"));
 		Assert.NotNull (Find ("CloseButton"));
 
