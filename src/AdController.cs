@@ -169,7 +169,8 @@ public class AdController : MonoBehaviour
         for (int i = 0; AdConstants.showAd && i < prefRankArray.Length; i++)
         {
           Debug.Log("cvcc "+i);
-          DecideRewardedVideoAd(i+1);
+          if (!prefRankArray[i].Equals(string.Empty))
+            DecideRewardedVideoAd(int.Parse(prefRankArray[i]));
         }
         if (AdConstants.isRewardedAd)
             AdConstants.isRewardedAd = false;

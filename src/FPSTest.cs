@@ -38,7 +38,7 @@ public class FPSTest : MonoBehaviour
             this.GetComponent<UILabel>().text = "FPS = "+fpsRate.ToString("f2");
             if (fpsRate < 30)
             {
-                totalTime += Time.deltaTime;
+                totalTime += this.updateInterval - timeleft;
 
                 if (totalTime > 2)
                 {

@@ -198,7 +198,7 @@ public class HudManager : MonoBehaviour {
 
 		if (playerInstance != null) {
 
-			if (Time.timeScale == 1 && playerInstance.isdead == false) {
+			if (Time.timeScale == 1 && playerInstance.isdead == false && TotalDistance > 0) {
 				
 				PlayerPosition = playerInstance.gameObject.transform.position.z;
 				progressbar.value = (PlayerPosition - initialposition) / TotalDistance;

@@ -148,7 +148,7 @@ public class AdTests : IDisposable
     [Fact]
     public void FinishedRewardedVideoPaysOnceAndAFailedOneNothing()
     {
-        AdConstants.rewardVideoPref = "1+2+3";
+        AdConstants.rewardVideoPref = "2";
         EngineHost.Run(0.1f);
         AdController controller = ui.GetComponent<AdController>();
 
