@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Job 13: per screen state, the banner and one video ad by the priorities in AdConstants.
+// Per screen state, the banner and one video ad by the priorities in AdConstants.
 public class AdTests : IDisposable
 {
     private readonly TextWriter stdout = Console.Out;

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Xunit;
 
-// Job 14: the Game Center calls reach the native stand-in, which prints from native code, so the
+// The Game Center calls reach the native stand-in, which prints from native code, so the
 // example runs as a process.
 public class GameCenterTests
 {

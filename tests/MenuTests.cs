@@ -3,7 +3,7 @@ using Example;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-4 and 12: start the game, choose team and profile, settings, main menu buttons, pause.
+// Start the game, choose team and profile, settings, main menu buttons, pause.
 public class MenuTests : GameTest
 {
 	// Starts the game again over these saved PlayerPrefs.

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9, 10 and 11: hit an obstacle, the level-failed menu, win a level.
+// Hit an obstacle, the level-failed menu, win a level.
 public class OutcomeTests : GameTest
 {
 	static PlayerRunScript Runner { get { return Find ("Player").GetComponent<PlayerRunScript> (); } }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5-8 and 16: play a level, control the runner, the level-1 tutorial, coins, effects and cameras.
+// Play a level, control the runner, the level-1 tutorial, coins, effects and cameras.
 public class RunTests : GameTest
 {
 	static Vector3 Pos { get { return Find ("Player").transform.position; } }

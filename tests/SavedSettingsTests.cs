@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 15: each flag, counter and value is saved in PlayerPrefs and read back with its default.
+// Each flag, counter and value is saved in PlayerPrefs and read back with its default.
 public class SavedSettingsTests : GameTest
 {
 	[Fact]

@@ -1,8 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The slips mended in jobs 2 and 10: the picked team is the one saved, and skipping a level costs
-// stored coins.
+// The picked team is the one saved, and skipping a level costs stored coins.
 public class TeamAndSkipLevelTests : GameTest
 {
 	[Fact]
