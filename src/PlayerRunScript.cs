@@ -52,11 +52,10 @@ public class PlayerRunScript : MonoBehaviour
 		Countryname = GameConstants.mySelectedTeam;
 		playerUniform.mainTexture = Resources.Load("PlayerUniforms/player_" + Countryname) as Texture2D;
 
-        int temp = (int)Player_States.Center;
-        Previous = (Player_States)temp;
+        Previous = Player_States.Center;
 
-        Current = (Player_States)temp;
-        P_states = (Player_States)temp;
+        Current = Player_States.Center;
+        P_states = Player_States.Center;
         isdead = false;
 
 		SprintFactor = 1.5f;
