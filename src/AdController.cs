@@ -34,70 +34,70 @@ public class AdController : MonoBehaviour
       GUI.skin.button.fontSize = (int)(0.035f * Screen.width);
       float buttonWidth = 0.35f * Screen.width;
       float buttonHeight = 0.15f * Screen.height;
-      float gi = 0.1f * Screen.width;
-      float hj = 0.55f * Screen.width;
+      float leftColumnX = 0.1f * Screen.width;
+      float rightColumnX = 0.55f * Screen.width;
 
       {
-      	Rect rect4 = new Rect(gi, 0.05f * Screen.height, buttonWidth, buttonHeight);
+      	Rect rect4 = new Rect(leftColumnX, 0.05f * Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rect4, "show facebook inteat"))
       	{
       	  ShowAd(5);
       	}
       }
       {
-      	Rect rect2 = new Rect(gi, 0.225f * Screen.height, buttonWidth, buttonHeight);
+      	Rect rect2 = new Rect(leftColumnX, 0.225f * Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rect2, "show unity ad"))
       	{
       	  ShowAd(3);
       	}
       }
       {
-      	Rect rect3 = new Rect(gi, 0.4f * Screen.height, buttonWidth, buttonHeight);
+      	Rect rect3 = new Rect(leftColumnX, 0.4f * Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rect3, "show adcolnoy ad"))
       	{
           	     	  ShowAd(2);
       	}
       }
       {
-      	Rect rect1 = new Rect(gi, 0.575f * Screen.height, buttonWidth, buttonHeight);
+      	Rect rect1 = new Rect(leftColumnX, 0.575f * Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rect1, "show admob ad"))
       	{
       	  ShowAd(1);
       	}
       }
       {
-      	Rect rect1 = new Rect(gi, 0.75f * Screen.height, buttonWidth, buttonHeight);
+      	Rect rect1 = new Rect(leftColumnX, 0.75f * Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rect1, "Show applovin Ad"))
       	{
       	  ShowAd(6);
       	}
       }
 			{
-				Rect rr = new Rect(hj, 0.05f * Screen.height, buttonWidth, buttonHeight);
+				Rect rr = new Rect(rightColumnX, 0.05f * Screen.height, buttonWidth, buttonHeight);
 				if (GUI.Button(rr, "Show Unity rewarded")) {
 						DecideRewardedVideoAd (2);
 				}
 			}
 			{
-				Rect rr = new Rect(hj, 0.225f * Screen.height, buttonWidth, buttonHeight);
+				Rect rr = new Rect(rightColumnX, 0.225f * Screen.height, buttonWidth, buttonHeight);
 				if (GUI.Button(rr, "show vungle  ad ")) {
 					ShowAd(4);
 				}
 			}
         {
-      	Rect rr = new Rect(hj, 0.4f*Screen.height, buttonWidth, buttonHeight);
+      	Rect rr = new Rect(rightColumnX, 0.4f*Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rr, "Total coins now  "+AdConstants.testCoins))
       	{
       	}
       }
       {
-      	Rect rr = new Rect(hj, 0.575f*Screen.height, buttonWidth, buttonHeight);
+      	Rect rr = new Rect(rightColumnX, 0.575f*Screen.height, buttonWidth, buttonHeight);
       	if (GUI.Button(rr, "isrewarded"+AdConstants.isRewardedAd))
       	{
       	}
       }
 	  {
-      	Rect rr = new Rect(hj, 0.925f*Screen.height, buttonWidth , .05f*Screen.height);
+      	Rect rr = new Rect(rightColumnX, 0.925f*Screen.height, buttonWidth , .05f*Screen.height);
 		  GUI.Label(rr,string.Empty);
       }
 
