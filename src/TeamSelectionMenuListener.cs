@@ -20,7 +20,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 	public UIToggle option1;
 	public UIToggle option2;
 	public UIToggle option3;
-	private string name;
+	private string playerName;
 	private int age;
 	private int uiflag = 0;
 	public GameObject closeBtn;
@@ -34,11 +34,11 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 		// Each child of CountryWidget takes the team at the same position, so child order is team
 		// order. There must be at least as many teams as children. The object name set here is
 		// what sliderFlagButtonClicked reads back.
-		foreach (Transform val in this.CountryWidget)
+		foreach (Transform flag in this.CountryWidget)
 		{
-			val.name = this.arrayOfTeamLogo [this.uiflag];
-			val.GetComponent<UISprite> ().spriteName = this.arrayOfTeamLogo [this.uiflag];
-			val.GetComponent<UIButton> ().normalSprite = this.arrayOfTeamLogo [this.uiflag];
+			flag.name = this.arrayOfTeamLogo [this.uiflag];
+			flag.GetComponent<UISprite> ().spriteName = this.arrayOfTeamLogo [this.uiflag];
+			flag.GetComponent<UIButton> ().normalSprite = this.arrayOfTeamLogo [this.uiflag];
 			this.uiflag++;
 		}
 
@@ -102,18 +102,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 		GameConstants.mySelectedTeam = arrayOfTeamLogo [indexOfTeam1 % arrayOfTeamLogo.Length];        
 		// Starts from zero scale so the tween pops the new logo in.
 		team1Logo.gameObject.transform.localScale = new Vector3 (0f, 0f, 0f);
-		iTween.ScaleTo (team1Logo.gameObject, iTween.Hash (new object[]
-			{
-				"x",
-				1,
-				"y",
-				1,
-				"z",
-				1,
-				"Time",
-				0.05f
-			}
-		));
+		iTween.ScaleTo (team1Logo.gameObject, iTween.Hash ("x", 1, "y", 1, "z", 1, "Time", 0.05f));
         print("i'm in start");
     }
 
@@ -127,20 +116,7 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 		team1Logo.spriteName = arrayOfTeamLogo [indexOfTeam1 % arrayOfTeamLogo.Length];
 		GameConstants.mySelectedTeam = arrayOfTeamLogo [indexOfTeam1 % arrayOfTeamLogo.Length];
 		team1Logo.gameObject.transform.localScale = new Vector3 (0f, 0f, 0f);
-		iTween.ScaleTo (team1Logo.gameObject, iTween.Hash (new object[]
-			{
-				"x",
-				1,
-				"y",
-				1,
-				"z",
-				1,
-				"Time",
-				0.05f,
-				"EaseType",
-				"easeOutBounce"
-			}
-		));
+		iTween.ScaleTo (team1Logo.gameObject, iTween.Hash ("x", 1, "y", 1, "z", 1, "Time", 0.05f, "EaseType", "easeOutBounce"));
 	}
 
 	public void backButtonClicked (int backButton)
@@ -151,11 +127,11 @@ public class TeamSelectionMenuListener : MonoBehaviour {
 	{
 		// An empty label is stored as the literal "Name" under the "playerName" key.
 		if (nameLabel.text != string.Empty) {
-			this.name = nameLabel.text;
-			PlayerPrefs.SetString ("playerName", name);
+			this.playerName = nameLabel.text;
+			PlayerPrefs.SetString ("playerName", playerName);
 		} else {
-			this.name = "Name";
-			PlayerPrefs.SetString ("playerName", name);
+			this.playerName = "Name";
+			PlayerPrefs.SetString ("playerName", playerName);
 		}
 		this.age = option2.value ? 2 : option3.value ? 3 : 1;
 		PlayerPrefs.SetInt ("playerAge", age);
