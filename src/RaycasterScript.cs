@@ -33,9 +33,7 @@ public class RaycasterScript : MonoBehaviour
 
             if (hit.distance < 7 && tutorialMenu.isPlayingTutorial)
             {
-                string temp = hit.collider.name;
-                temp = temp.Substring(0, 3);
-                if (temp == "Hur")
+                if (hit.collider.name.Substring(0, 3) == "Hur")
                 {
                     if (hit.collider.name == "HurdleMovingPlayer" && hit.distance < 4) 
                     {
